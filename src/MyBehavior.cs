@@ -1,0 +1,75 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using Telerik.Windows.Controls.GridView;
+using Telerik.Windows.Controls;
+
+namespace WpfApplication1
+{
+    public class MyBehavior: ViewModelBase
+    {
+
+        /// <summary>
+        /// Attached on a CheckBox; other element types are ignored.
+        /// </summary>
+        public static readonly DependencyProperty IsEnabledPropery = DependencyProperty.RegisterAttached(
+                                                                   "IsEnabled", typeof(bool), typeof(MyBehavior),
+                                                                   new PropertyMetadata(OnIsEnabledPropertyChanged));
+
+        public static void SetIsEnabled(DependencyObject dependencyObject, bool value)
+        {
+            dependencyObject.SetValue(IsEnabledPropery, value);
+        }
+
+        public static bool GetIsEnabled(DependencyObject dependencyObject)
+        {
+            return (bool)dependencyObject.GetValue(IsEnabledPropery);
+        }
+
+        public static void OnIsEnabledPropertyChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
+        {
+            var checkBox = dependencyObject as CheckBox;
+
+            if (checkBox != null)
+            {
+                // A new instance is created on every change of the property, including to false,
+                // and each adds its own handlers.
+                new MyBehavior(checkBox);
+            }
+        }
+
+        public MyBehavior(CheckBox checkBox)
+        {
+            // Both the group and the enclosing grid must resolve, so the checkbox must already sit
+            // inside a group header with that header's data context; otherwise nothing is wired.
+            var group = checkBox.DataContext as GroupViewModel;
+            var grid = checkBox.ParentOfType<RadGridView>();
+
+            if (grid != null && group != null)
+            {
+                // Extended mode with full-row units is set before any handler runs, since
+                // selecting a whole group's items needs multi-row selection.
+                grid.SelectionMode = System.Windows.Controls.SelectionMode.Extended;
+                grid.SelectionUnit = GridViewSelectionUnit.FullRow;
+
+                checkBox.Checked += (s, e) =>
+                {
+                    grid.Select(group.Group.Items);
+                };
+
+                checkBox.Unchecked += (s, e) =>
+                {
+                    grid.Unselect(group.Group.Items);
+                };
+
+                grid.RowActivated += (s,e) => 
+                {
+                    GridViewRow row = e.Row as GridViewRow;
+                    
+                };
+            }
+        }
+
+      
+    }
+}
