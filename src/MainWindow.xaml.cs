@@ -8,7 +8,6 @@ using System.Collections.ObjectModel;
 
 
 using Telerik.Windows.Controls;
-using Telerik.Windows.Input;
 
 
 namespace WpfApplication1

@@ -1,0 +1,128 @@
+// A stand-in for the grid library that the program is written against, which no registry serves.
+// It holds only the members that the program calls, each doing its work on WPF's own ListBox.
+using System;
+using System.Collections;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Input;
+using System.Windows.Markup;
+using System.Windows.Media;
+
+using Telerik.Windows.Controls.GridView;
+
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
+
+namespace Telerik.Windows.Controls
+{
+    public class RadGridView : ListBox
+    {
+        public GridViewSelectionUnit SelectionUnit { get; set; }
+
+        public event EventHandler<RowEventArgs> RowActivated;
+
+        public void Select(IEnumerable items)
+        {
+            foreach (var item in items)
+            {
+                if (!this.SelectedItems.Contains(item))
+                {
+                    this.SelectedItems.Add(item);
+                }
+            }
+        }
+
+        public void Unselect(IEnumerable items)
+        {
+            foreach (var item in items)
+            {
+                this.SelectedItems.Remove(item);
+            }
+        }
+
+        internal void OnRowActivated(GridViewRow row)
+        {
+            var handler = this.RowActivated;
+
+            if (handler != null)
+            {
+                handler(this, new RowEventArgs(row));
+            }
+        }
+
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new GridViewRow();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is GridViewRow;
+        }
+    }
+
+    public abstract class ViewModelBase
+    {
+    }
+
+    public static class ParentOfTypeExtensions
+    {
+        /// <summary>
+        /// Walks up the visual tree and returns the nearest ancestor of type T, or null.
+        /// </summary>
+        public static T ParentOfType<T>(this DependencyObject element) where T : DependencyObject
+        {
+            var parent = VisualTreeHelper.GetParent(element);
+
+            while (parent != null && !(parent is T))
+            {
+                parent = VisualTreeHelper.GetParent(parent);
+            }
+
+            return parent as T;
+        }
+    }
+}
+
+namespace Telerik.Windows.Controls.GridView
+{
+    public enum GridViewSelectionUnit
+    {
+        FullRow
+    }
+
+    public class GridViewRow : ListBoxItem
+    {
+        protected override void OnMouseDoubleClick(MouseButtonEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+
+            var grid = this.ParentOfType<RadGridView>();
+
+            if (grid != null)
+            {
+                grid.OnRowActivated(this);
+            }
+        }
+    }
+
+    public class RowEventArgs : EventArgs
+    {
+        public RowEventArgs(GridViewRow row)
+        {
+            this.Row = row;
+        }
+
+        public GridViewRow Row { get; private set; }
+    }
+
+    public class GroupViewModel
+    {
+        public GroupViewModel(CollectionViewGroup group)
+        {
+            this.Group = group;
+        }
+
+        public CollectionViewGroup Group { get; private set; }
+    }
+}
