@@ -33,8 +33,9 @@ namespace WpfApplication1
             if (checkBox != null)
             {
                 // A new instance is created on every change of the property, including to false,
-                // and each adds its own handlers.
-                new MyBehavior(checkBox);
+                // and each adds its own handlers. It waits for the check box to load: a template sets
+                // the property before the box joins the grid's tree and takes its group as data context.
+                checkBox.Loaded += (s, args) => new MyBehavior(checkBox);
             }
         }
 

@@ -2,6 +2,8 @@
 // It holds only the members that the program calls, each doing its work on WPF's own ListBox.
 using System;
 using System.Collections;
+using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -17,7 +19,16 @@ namespace Telerik.Windows.Controls
 {
     public class RadGridView : ListBox
     {
+        private readonly Collection<GroupDescriptor> groupDescriptors = new Collection<GroupDescriptor>();
+
         public GridViewSelectionUnit SelectionUnit { get; set; }
+
+        public Collection<GroupDescriptor> GroupDescriptors
+        {
+            get { return this.groupDescriptors; }
+        }
+
+        public DataTemplate GroupHeaderTemplate { get; set; }
 
         public event EventHandler<RowEventArgs> RowActivated;
 
@@ -50,6 +61,23 @@ namespace Telerik.Windows.Controls
             }
         }
 
+        protected override void OnInitialized(EventArgs e)
+        {
+            base.OnInitialized(e);
+
+            foreach (var descriptor in this.GroupDescriptors)
+            {
+                this.Items.GroupDescriptions.Add(new PropertyGroupDescription(descriptor.Member));
+            }
+
+            // A group's header is a ContentControl that shows GroupHeaderTemplate over a GroupViewModel
+            // of the header's data context, its CollectionViewGroup.
+            var header = new FrameworkElementFactory(typeof(ContentControl));
+            header.SetValue(ContentControl.ContentTemplateProperty, this.GroupHeaderTemplate);
+            header.SetBinding(ContentControl.ContentProperty, new Binding { Converter = new GroupViewModelConverter() });
+            this.GroupStyle.Add(new GroupStyle { HeaderTemplate = new DataTemplate { VisualTree = header } });
+        }
+
         protected override DependencyObject GetContainerForItemOverride()
         {
             return new GridViewRow();
@@ -59,6 +87,26 @@ namespace Telerik.Windows.Controls
         {
             return item is GridViewRow;
         }
+
+        private class GroupViewModelConverter : IValueConverter
+        {
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                var group = value as CollectionViewGroup;
+
+                return group != null ? new GroupViewModel(group) : null;
+            }
+
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                throw new NotSupportedException();
+            }
+        }
+    }
+
+    public class GroupDescriptor
+    {
+        public string Member { get; set; }
     }
 
     public abstract class ViewModelBase
@@ -124,5 +172,10 @@ namespace Telerik.Windows.Controls.GridView
         }
 
         public CollectionViewGroup Group { get; private set; }
+
+        public object Header
+        {
+            get { return this.Group.Name; }
+        }
     }
 }
