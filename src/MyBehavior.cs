@@ -30,11 +30,11 @@ namespace WpfApplication1
         {
             var checkBox = dependencyObject as CheckBox;
 
-            if (checkBox != null)
+            if (checkBox != null && (bool)e.NewValue)
             {
-                // A new instance is created on every change of the property, including to false,
-                // and each adds its own handlers. It waits for the check box to load: a template sets
-                // the property before the box joins the grid's tree and takes its group as data context.
+                // Only a change to true creates an instance, and its handlers act while the property stays true.
+                // It waits for the check box to load: a template sets the property before the box joins
+                // the grid's tree and takes its group as data context.
                 checkBox.Loaded += (s, args) => new MyBehavior(checkBox);
             }
         }
@@ -55,12 +55,18 @@ namespace WpfApplication1
 
                 checkBox.Checked += (s, e) =>
                 {
-                    grid.Select(group.Group.Items);
+                    if (GetIsEnabled(checkBox))
+                    {
+                        grid.Select(group.Group.Items);
+                    }
                 };
 
                 checkBox.Unchecked += (s, e) =>
                 {
-                    grid.Unselect(group.Group.Items);
+                    if (GetIsEnabled(checkBox))
+                    {
+                        grid.Unselect(group.Group.Items);
+                    }
                 };
 
                 grid.RowActivated += (s,e) => 
