@@ -12,18 +12,18 @@ namespace WpfApplication1
         /// <summary>
         /// Attached on a CheckBox; other element types are ignored.
         /// </summary>
-        public static readonly DependencyProperty IsEnabledPropery = DependencyProperty.RegisterAttached(
+        public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.RegisterAttached(
                                                                    "IsEnabled", typeof(bool), typeof(MyBehavior),
                                                                    new PropertyMetadata(OnIsEnabledPropertyChanged));
 
         public static void SetIsEnabled(DependencyObject dependencyObject, bool value)
         {
-            dependencyObject.SetValue(IsEnabledPropery, value);
+            dependencyObject.SetValue(IsEnabledProperty, value);
         }
 
         public static bool GetIsEnabled(DependencyObject dependencyObject)
         {
-            return (bool)dependencyObject.GetValue(IsEnabledPropery);
+            return (bool)dependencyObject.GetValue(IsEnabledProperty);
         }
 
         public static void OnIsEnabledPropertyChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
