@@ -71,8 +71,6 @@ namespace WpfApplication1
 
                 grid.RowActivated += (s,e) => 
                 {
-                    GridViewRow row = e.Row as GridViewRow;
-                    
                 };
             }
         }

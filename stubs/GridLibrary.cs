@@ -30,7 +30,7 @@ namespace Telerik.Windows.Controls
 
         public DataTemplate GroupHeaderTemplate { get; set; }
 
-        public event EventHandler<RowEventArgs> RowActivated;
+        public event EventHandler RowActivated;
 
         public void Select(IEnumerable items)
         {
@@ -51,13 +51,13 @@ namespace Telerik.Windows.Controls
             }
         }
 
-        internal void OnRowActivated(GridViewRow row)
+        internal void OnRowActivated()
         {
             var handler = this.RowActivated;
 
             if (handler != null)
             {
-                handler(this, new RowEventArgs(row));
+                handler(this, EventArgs.Empty);
             }
         }
 
@@ -149,19 +149,9 @@ namespace Telerik.Windows.Controls.GridView
 
             if (grid != null)
             {
-                grid.OnRowActivated(this);
+                grid.OnRowActivated();
             }
         }
-    }
-
-    public class RowEventArgs : EventArgs
-    {
-        public RowEventArgs(GridViewRow row)
-        {
-            this.Row = row;
-        }
-
-        public GridViewRow Row { get; private set; }
     }
 
     public class GroupViewModel
